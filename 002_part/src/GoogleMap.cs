@@ -8,6 +8,16 @@ using UnityEngine.UI;
 /// </summary>
 public class GoogleMap : MonoBehaviour
 {
+    // Waits until the location service that OnStartup starts gives a position.
+    IEnumerator Start()
+    {
+        while (Input.location.status != LocationServiceStatus.Running)
+        {
+            yield return null;
+        }
+        Refresh(Input.location.lastData.latitude, Input.location.lastData.longitude);
+    }
+
     public void Refresh(double latitude, double longitude)
     {
         // Refresh map whith (latitude,longitude) at zoom

@@ -1,0 +1,4 @@
+public partial class CharacterSwitcher {
+    public global::UnityEngine.GameObject myCharacter1;
+    public global::UnityEngine.GameObject myCharacter2;
+}

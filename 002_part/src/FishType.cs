@@ -1,0 +1,6 @@
+public enum FishType
+{
+    GoldFish,
+    DragonFish,
+    SeaDragon
+}

@@ -1,0 +1,39 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+
+/* Script attaché à l'image get closer du HUD */
+public class GetCloser : MonoBehaviour
+{
+    public float displayTime = 3f;
+
+    void Awake()
+    {
+        UImanager.setGetCloserImg(this.gameObject);
+    }
+
+    /// <summary>
+    /// Shows the text at the given size, then hides it displayTime seconds after the last call.
+    /// </summary>
+    public void DisplayGetCloserImg(string txt, int textSize)
+    {
+        Text text = GetComponentInChildren<Text>();
+        text.text = txt;
+        text.fontSize = textSize;
+        show(true);
+        StopAllCoroutines();
+        StartCoroutine(hide());
+    }
+
+    IEnumerator hide()
+    {
+        yield return new WaitForSeconds(displayTime);
+        show(false);
+    }
+
+    void show(bool visible)
+    {
+        GetComponent<Image>().enabled = visible;
+        GetComponentInChildren<Text>().enabled = visible;
+    }
+}
