@@ -390,7 +390,7 @@ public class SeaTests : SceneTest
         inflate.pufferFishSlim = slim;
         inflate.pufferFishFat = fat;
         Engine.Step();
-        Assert.True(fat.activeSelf);
+        Assert.True(fat.activeSelf && slim.activeSelf);
         Make("Shark", null, 37, 0, 0).tag = "Shark";
         Engine.Step();
         Assert.True(fat.activeSelf);

@@ -5,15 +5,13 @@ using UnityEngine.UI;
 /* Script attaché à l'image get closer du HUD */
 public class GetCloser : MonoBehaviour
 {
-    public float displayTime = 3f;
-
     void Awake()
     {
         UImanager.setGetCloserImg(this.gameObject);
     }
 
     /// <summary>
-    /// Shows the text at the given size, then hides it displayTime seconds after the last call.
+    /// Shows the text at the given size, then hides it three seconds after the last call.
     /// </summary>
     public void DisplayGetCloserImg(string txt, int textSize)
     {
@@ -27,7 +25,7 @@ public class GetCloser : MonoBehaviour
 
     IEnumerator hide()
     {
-        yield return new WaitForSeconds(displayTime);
+        yield return new WaitForSeconds(3);
         show(false);
     }
 

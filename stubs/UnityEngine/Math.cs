@@ -215,7 +215,7 @@ namespace UnityEngine
         public static int Range(int min, int max) { return min >= max ? min : random.Next(min, max); }
 
         /// <summary>The maximum is included.</summary>
-        public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
+        public static float Range(float min, float max) { return min + random.Next(0, (1 << 24) + 1) / (float)(1 << 24) * (max - min); }
     }
 
     public struct Color
