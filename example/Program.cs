@@ -55,7 +55,7 @@ static class Program
         controller._childPrefab = new[] { fishPrefab.GetComponent<SchoolFishChild>() };
         controller.amount = 3;
         controller._schoolSpeed = 0.5f;
-        controller._schoolMoveRange = 3;
+        controller._schoolMoveRange = 1;
         controller._schoolSize = new Vector3(1, 1, 1);
         controller._averageFishSpeed = 0.5f;
 

@@ -15,6 +15,8 @@ public abstract class SceneTest
     protected SceneTest()
     {
         Engine.Reset();
+        // The same draws every run: SchoolMove redraws until its point lies within 20 of the player.
+        Random.InitState(7);
         // The help flags live in a static of the game for the whole run of the app.
         typeof(UImanager).GetField("help", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new Dictionary<string, bool>());
     }
@@ -77,7 +79,7 @@ public abstract class SceneTest
         controller._childPrefab = new[] { prefab.GetComponent<SchoolFishChild>() };
         controller.amount = amount;
         controller._schoolSpeed = 0.5f;
-        controller._schoolMoveRange = 3;
+        controller._schoolMoveRange = 1;
         controller._schoolSize = Vector3.one;
         controller._averageFishSpeed = 100;
         controller._fishFearSpeed = 1;

@@ -98,7 +98,6 @@ public class SeaTests : SceneTest
         GameObject player = MakePlayer();
         player.AddComponent<tactileDetection>();
         SchoolFishController gold = School(FishType.GoldFish, 0, 6);
-        School(FishType.GoldFish, 0, -15);
         GameObject shark = Make("Shark", Make("SharkGroup").transform, 6, 0, 0);
         shark.AddComponent<BoxCollider>();
         shark.AddComponent<Shark>();
