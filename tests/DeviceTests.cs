@@ -66,7 +66,7 @@ public class DeviceTests : SceneTest
         Assert.Equal(LocationServiceStatus.Running, Input.location.status);
         Assert.Equal(0.75f, mesh.uv[0].x);
         Assert.Equal(new[] { 2, 1, 0 }, mesh.triangles);
-        Assert.Equal(Vector3.down, mesh.normals[0]);
+        Assert.Equal(-Vector3.up, mesh.normals[0]);
         Assert.True(((WebCamTexture)image.texture).isPlaying);
         float height = 2 * Mathf.Tan(30 * Mathf.Deg2Rad) * 10;
         Assert.Equal(height, feed.transform.localScale.y, 3);

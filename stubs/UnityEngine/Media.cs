@@ -53,13 +53,8 @@ namespace UnityEngine
         public AudioClip clip;
         public AudioClip lastOneShot;
         public bool isPlaying;
-        public int timesPlayed;
 
-        public void Play()
-        {
-            isPlaying = true;
-            timesPlayed++;
-        }
+        public void Play() { isPlaying = true; }
 
         public void Stop() { isPlaying = false; }
 

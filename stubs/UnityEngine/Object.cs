@@ -32,8 +32,6 @@ namespace UnityEngine
 
         public override int GetHashCode() { return base.GetHashCode(); }
 
-        public override string ToString() { return name; }
-
         /// <summary>Done at the end of the frame.</summary>
         public static void Destroy(Object obj) { if (obj) Engine.pendingDestroy.Add(obj); }
 
