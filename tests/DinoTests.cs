@@ -103,6 +103,7 @@ public class DinoTests : SceneTest
         Assert.NotEqual(Vector3.zero, navigation.destination);
         Engine.Run(1);
         Assert.Equal(3.5f, agent.transform.position.magnitude, 0);
+        Assert.Equal(0, agent.transform.position.y);
 
         Engine.Run(5.5f);
         Assert.Null(swooper.lastTrigger);

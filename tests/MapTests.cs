@@ -156,6 +156,7 @@ public class MapTests : SceneTest, IDisposable
         Engine.Step();
         Engine.Step();
         Assert.Equal(0.5f, image.color.a, 3);
+        Assert.Equal(0, image.color.r);
     }
 
     [Fact]

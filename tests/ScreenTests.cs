@@ -176,7 +176,10 @@ public class ScreenTests : SceneTest
         Assert.True(selection.activeSelf);
         Assert.False(slider.gameObject.activeSelf);
 
-        data.distanceTravelled = 12;
+        GameObject player = MakePlayer();
+        Engine.Step();
+        player.transform.position = new Vector3(12, 0, 0);
+        Engine.Step();
         Engine.Pause(true);
         Assert.Equal("SessionPauseDistance", Analytics.events[0].name);
         Assert.Equal(12f, Analytics.events[0].data["distanceTravelled"]);
@@ -261,6 +264,13 @@ public class ScreenTests : SceneTest
 
         Make("Help").AddComponent<openHelp>().OpenHelp();
         Assert.Equal("http://www.game-studio.example/#!how-to-play/py37i", Application.openedURLs[0]);
+
+        effect.runEffect();
+        Engine.Run(0.04f);
+        flash.gameObject.SetActive(false);
+        flash.gameObject.SetActive(true);
+        Engine.Run(0.3f);
+        Assert.Equal(0.5f, flash.color.a, 3);
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -44,6 +45,9 @@ public class SeaTests : SceneTest
         Engine.Step();
         Assert.True(win.activeSelf);
         Assert.False(shown.transform.parent.parent.gameObject.activeSelf);
+        Make("Shark", null, player.transform.position.x + 3, 1, player.transform.position.z).tag = "Shark";
+        Engine.Run(1.1f);
+        Assert.True(UImanager.getSoundManager().GetComponents<AudioSource>()[0].isPlaying);
     }
 
     [Fact]
@@ -355,7 +359,6 @@ public class SeaTests : SceneTest
     public void ThePufferFishInflatesNearThePlayerAndBecomesAFriend()
     {
         GameObject player = MakePlayer();
-        Make("Shark", null, 50, 0, 0).tag = "Shark";
         GameObject puffer = Make("Puffer", null, 10, 0, 0);
         GameObject slim = Make("Slim", puffer.transform, 10, 0, 0);
         GameObject fat = Make("Fat", puffer.transform, 10, 0, 0);
@@ -379,7 +382,7 @@ public class SeaTests : SceneTest
     }
 
     [Fact]
-    public void ThePufferFishInflatesNearASharkAndNeedsOneToChange()
+    public void ThePufferFishInflatesNearAShark()
     {
         MakePlayer();
         GameObject puffer = Make("Puffer", null, 30, 0, 0);
@@ -388,8 +391,6 @@ public class SeaTests : SceneTest
         pufferFishSwitch inflate = puffer.AddComponent<pufferFishSwitch>();
         inflate.pufferFishSlim = slim;
         inflate.pufferFishFat = fat;
-        Engine.Step();
-        Assert.True(fat.activeSelf && slim.activeSelf);
         Make("Shark", null, 37, 0, 0).tag = "Shark";
         Engine.Step();
         Assert.True(fat.activeSelf);
@@ -409,13 +410,20 @@ public class SeaTests : SceneTest
         GameObject group = Make("SharkGroup");
         SharkTarget target = Make("SharkTarget", group.transform, 30, 0, 0).AddComponent<SharkTarget>();
         target.moveSpeed = 1;
+        target.tag = "SharkTarget";
+        GameObject other = Make("OtherTarget", null, 38, 0, 0);
+        other.tag = "SharkTarget";
         GameObject shark = Make("Shark", group.transform, 40, 0, 0);
         Animator animator = shark.AddComponent<Animator>();
         shark.AddComponent<Shark>().moveSpeed = 5;
         shark.AddComponent<moveShark>();
         Engine.Step();
         float before = Vector3.Distance(shark.transform.position, target.transform.position);
-        Engine.Run(0.5f);
+        FieldInfo destination = typeof(SharkTarget).GetField("destination", BindingFlags.NonPublic | BindingFlags.Instance);
+        int close = 0;
+        for (int i = 0; i < 25; i++, Engine.Step())
+            if (Vector3.Distance((Vector3)destination.GetValue(target), other.transform.position) <= 10) close++;
+        Assert.Equal(0, close);
         Assert.True(Vector3.Distance(shark.transform.position, target.transform.position) < before);
         Assert.False(animator.bools["Bite"]);
         Assert.Equal(0, redImage.color.a);

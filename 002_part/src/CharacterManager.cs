@@ -44,7 +44,7 @@ public static class CharacterManager
     }
 
     public static GameObject GetClosestByTag(string tag, Transform from) {
-        return closest(GameObject.FindGameObjectsWithTag(tag), from);
+        return closest(GameObject.FindGameObjectsWithTag(tag).Where(o => o != from.gameObject), from);
     }
 
     static GameObject closest(IEnumerable<GameObject> candidates, Transform from) {

@@ -5,9 +5,14 @@ using UnityEngine.UI;
 /* Script attaché à l'image get closer du HUD */
 public class GetCloser : MonoBehaviour
 {
+    Text text;
+    Image image;
+
     void Awake()
     {
         UImanager.setGetCloserImg(this.gameObject);
+        text = GetComponentInChildren<Text>();
+        image = GetComponent<Image>();
     }
 
     /// <summary>
@@ -15,7 +20,6 @@ public class GetCloser : MonoBehaviour
     /// </summary>
     public void DisplayGetCloserImg(string txt, int textSize)
     {
-        Text text = GetComponentInChildren<Text>();
         text.text = txt;
         text.fontSize = textSize;
         show(true);
@@ -31,7 +35,7 @@ public class GetCloser : MonoBehaviour
 
     void show(bool visible)
     {
-        GetComponent<Image>().enabled = visible;
-        GetComponentInChildren<Text>().enabled = visible;
+        image.enabled = visible;
+        text.enabled = visible;
     }
 }

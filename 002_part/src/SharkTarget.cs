@@ -65,8 +65,7 @@ public class SharkTarget : Character
 
     bool isFarFromOtherShark(Vector3 destination)
     {
-        // The lookup is based on this object's position; if it can return this target itself, the
-        // check compares against its own position.
+        // The lookup leaves this target out, so the check compares against the closest other one.
         GameObject closestShark = CharacterManager.GetClosestByTag("SharkTarget", gameObject.transform);
         //no sharks Found
         if (closestShark == null)

@@ -10,8 +10,6 @@ public class blackScreen : MonoBehaviour
 
     public void setScreenOpacitiy(float opacity)
     {
-        Color color = GetComponent<Image>().color;
-        color.a = opacity;
-        GetComponent<Image>().color = color;
+        GetComponent<Image>().color = new Color(0, 0, 0, opacity);
     }
 }

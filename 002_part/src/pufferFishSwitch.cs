@@ -16,14 +16,14 @@ public class pufferFishSwitch : MonoBehaviour {
         GameObject player = CharacterManager.GetClosestPlayer(transform);
         GameObject shark = CharacterManager.GetClosestByTag("Shark", transform);
 
-        // Both a player and a shark must exist; otherwise the current shape stays as it is.
-        if (player == null || shark == null)
+        // A player must exist; otherwise the current shape stays as it is.
+        if (player == null)
         {
             return;
         }
-		// Inflates within 5 units of the player or 8 units of the shark.
+		// Inflates within 5 units of the player or 8 units of the shark, when there is one.
 		if(Vector3.Distance(transform.position, player.transform.position) < 5 ||
-			Vector3.Distance(transform.position, shark.transform.position) < 8)
+			(shark != null && Vector3.Distance(transform.position, shark.transform.position) < 8))
 		{
             pufferFishFat.SetActive(true);
             pufferFishSlim.SetActive(false);

@@ -169,7 +169,7 @@ namespace UnityEngine
         /// <summary>Sends Awake, OnEnable or OnDisable down a hierarchy that has just turned on or off.</summary>
         internal static void Activate(GameObject go, bool on)
         {
-            if (!go.activeSelf || !go.inScene) return;
+            if (!go.inScene || (on && !go.activeSelf)) return;
             foreach (Component c in go.components.ToArray())
             {
                 if (!(c is Behaviour b)) continue;
@@ -177,7 +177,7 @@ namespace UnityEngine
                 else if (b.awoken && b.enabled) Send(b, on ? "OnEnable" : "OnDisable");
                 if (!on && b is MonoBehaviour mb) StopRoutines(mb);
             }
-            foreach (Transform child in go.transform) Activate(child.gameObject, on);
+            foreach (Transform child in go.transform) if (child.gameObject.activeSelf) Activate(child.gameObject, on);
         }
 
         internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine)
