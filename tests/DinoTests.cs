@@ -88,6 +88,13 @@ public class DinoTests : SceneTest
         Assert.True(Vector3.Distance(member.transform.position, player.transform.position) > 4);
         Engine.Run(6);
         Assert.Equal("Tired", animator.lastTrigger);
+
+        // Far from the origin, a threat on one side sends it straight away from the threat.
+        member.transform.position = new Vector3(100, 0, 0);
+        player.transform.position = new Vector3(100, 0, -1);
+        Engine.Run(1);
+        Assert.Equal(100, member.transform.position.x, 0);
+        Assert.True(member.transform.position.z > 3);
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -24,6 +25,7 @@ public class MapTests : SceneTest, IDisposable
     public void Dispose()
     {
         Environment.SetEnvironmentVariable("http_proxy", null);
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         server.Stop();
         Directory.Delete(folder, true);
     }
@@ -45,7 +47,7 @@ public class MapTests : SceneTest, IDisposable
                 byte[] c = White(x) ? new byte[] { 255, 255, 255 } : Yellow(x) ? new byte[] { 252, 225, 105 } : Blue(row) ? new byte[] { 178, 208, 252 } : new byte[] { 200, 200, 200 };
                 Array.Copy(c, 0, data, (row * 512 + x) * 3, 3);
             }
-        using (FileStream png = File.Create(Path.Combine(folder, (double)latitude + "," + (double)longitude + ".png")))
+        using (FileStream png = File.Create(Path.Combine(folder, FormattableString.Invariant($"{(double)latitude},{(double)longitude}.png"))))
             new ImageWriter().WritePng(data, 512, 512, ColorComponents.RedGreenBlue, png);
     }
 
@@ -73,6 +75,8 @@ public class MapTests : SceneTest, IDisposable
     [Fact]
     public void TheMapOfTheDeviceBecomesAFenceInMetresAroundTheOrigin()
     {
+        // A device whose numbers take a decimal comma.
+        CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
         DeviceAt(48.85f, 2.35f, true);
         SceneManager.LoadScene("SITP");
         getParkSize park = Make("initParkSize").AddComponent<getParkSize>();
@@ -110,6 +114,9 @@ public class MapTests : SceneTest, IDisposable
         StepUntil(() => error.text != "");
         Assert.Equal("Loading map error !", error.text);
         Assert.Equal("Please check your GPS and Internet connection and relaunch the game.", screen.transform.GetChild(6).GetComponent<Text>().text);
+        // The game asks for a relaunch: no more requests, even once the map could be had.
+        DeviceAt(10f, 10f, true);
+        StepUntil(() => !map);
         Assert.True(map);
         Assert.Null(GameObject.Find("DADFence"));
     }

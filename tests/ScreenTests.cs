@@ -198,7 +198,8 @@ public class ScreenTests : SceneTest
     public void WarningsFollowTheGpsAndTheAnsweredPings()
     {
         SettingsWarningManager manager = Warnings("127.0.0.1");
-        GameObject gps = Make("GpsWarningPanel");
+        // The scene's warning hides itself and the manager shows it again.
+        GameObject gps = manager.gpsWarning;
         gps.AddComponent<gpsWarning>();
         // The echo comes back in real time, so the frames leave it time to.
         for (int i = 0; i < 160; i++)

@@ -1,6 +1,8 @@
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -93,6 +95,10 @@ public class SeaTests : SceneTest
         Assert.False(fish.canBeCatch);
         Engine.Run(5.1f);
         Assert.True(fish.canBeCatch);
+
+        // A school far from the player, its range not set yet, draws its next point near the player.
+        School(FishType.GoldFish, 60, 0)._schoolMoveRange = 0;
+        Assert.True(Task.Run(() => Engine.Step()).Wait(5000));
     }
 
     [Fact]
@@ -264,6 +270,14 @@ public class SeaTests : SceneTest
     [Fact]
     public void TurtleOctopusAndCagedTurtle()
     {
+        // A turtle still swimming when the level unloads was not caught.
+        MakePlayer();
+        Make("Turtle", null, 30, 1, 0).AddComponent<turtleBonus>();
+        BonusButton();
+        Engine.Step();
+        SceneManager.LoadScene("Menu");
+        Assert.Equal(0, PlayerPrefs.GetInt("TurtleFriend"));
+
         Text shown = Hud();
         BonusButton();
         GameObject player = MakePlayer(0, 1, 0);

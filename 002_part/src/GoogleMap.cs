@@ -32,7 +32,7 @@ public class GoogleMap : MonoBehaviour
 
         // Create http request string for get map form internet. Use localisation, zoom, scale, sensor
         // with 1 scale and not use your appliation in satellite view
-        qs += "center=" + latitude + "," + longitude;
+        qs += "center=" + latitude.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + longitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
         // Zoom 15 and size 512 must match the 2^15, 512 and 51.2 constants in
         // generateFence.calculateFence.
         qs += "&zoom=15&size=512x512&scale=1&maptype=roadmap&style=element:labels|visibility:off&sensor=false";
@@ -47,6 +47,7 @@ public class GoogleMap : MonoBehaviour
             // Children 4 and 6 of the calibration screen are expected to be Text elements.
             UImanager.getcalibrationScreen().transform.GetChild(4).GetComponent<Text>().text = "Loading map error !";
             UImanager.getcalibrationScreen().transform.GetChild(6).GetComponent<Text>().text = "Please check your GPS and Internet connection and relaunch the game.";
+            yield break;
         }
 
         // If texture not good reload (bad image pixel width)

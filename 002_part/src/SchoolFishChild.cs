@@ -99,8 +99,7 @@ public class SchoolFishChild : Fish
         {
             return true;
         }
-		// Each one-second check with a shark within 10 units starts another flee coroutine, so
-		// flees can overlap.
+		// A one-second check with a shark within 10 units starts a flee unless one still runs.
 		if(Vector3.Distance(transform.position, shark.transform.position) < 10)
 		{
 			// Coroutines can only start on an active object.
@@ -112,7 +111,10 @@ public class SchoolFishChild : Fish
 					UImanager.getGetCloserImg().gameObject.GetComponent<GetCloser>().DisplayGetCloserImg("A Shark is scaring your Fish!", 30);
 					UImanager.getSoundManager().GetComponent<SoundManager>().PlaySound(SoundManager.Esounds.lostFish);
 				}
-				StartCoroutine(fearTheDanger(getFearDestination(shark.transform), 2));
+				if(safe)
+				{
+					StartCoroutine(fearTheDanger(getFearDestination(shark.transform), 2));
+				}
 			}
 				
 			return false;

@@ -42,7 +42,7 @@ public class SchoolMove : Character
 
             //si la cible est trop loin, du joueur, on génère un nouveau point  (pour eviter que certaines cibles soient noyées dans des falaises ou autre)
             while(Vector3.Distance(player.transform.position, destination) > 20f){
-                destination += randomVector();      
+                destination = new Vector3(player.transform.position.x, destination.y, player.transform.position.z) + randomVector();
             }
         }
 

@@ -31,10 +31,8 @@ public class SettingsWarningManager : MonoBehaviour {
         qq = new Ping("www.qq.com");
         yield return new WaitForSeconds(3);
 
-        if (googleMaps.time < 0 || googleMaps.time > this.maxPingTime) {
-            if (qq.time < 0 || qq.time > this.maxPingTime) {
-                internetFailedCount++;
-            }
+        if ((googleMaps.time < 0 || googleMaps.time > this.maxPingTime) && (qq.time < 0 || qq.time > this.maxPingTime)) {
+            internetFailedCount++;
         } else
         {
             this.internetWarning.SetActive(false);

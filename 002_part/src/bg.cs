@@ -20,5 +20,9 @@ public class bg : MonoBehaviour {
 		//assign
 		transform.localScale = new Vector3(System.Convert.ToSingle(width), System.Convert.ToSingle(height), 1);
 	}
+
+	void OnDestroy () {
+		wct.Stop();
+	}
 	
 }

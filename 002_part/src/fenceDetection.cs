@@ -36,9 +36,9 @@ public class fenceDetection : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // isNearAfence needs at least two fences in contact. It is updated even while detection is
+        // isNearAfence needs at least one fence in contact. It is updated even while detection is
         // off.
-        if(fenceList.Count > 1)
+        if(fenceList.Count > 0)
         {
             isNearAfence = true;
         }

@@ -55,9 +55,9 @@ public class herdChild : MonoBehaviour {
             // scaredLocation is a direction away from the threat, not a position.
             Quaternion lookRotation = Quaternion.LookRotation(scaredLocation);
             transform.rotation = Quaternion.Lerp(transform.rotation, lookRotation, Time.deltaTime * 5);
-            // Multiplying by 100 turns the direction into a far point, so the animal keeps fleeing
-            // along it until runTimer ends.
-            transform.position = Vector3.MoveTowards(transform.position, scaredLocation * 100, Time.deltaTime * moveSpeed);
+            // A point 100 times the direction ahead, so the animal keeps fleeing along it until
+            // runTimer ends.
+            transform.position = Vector3.MoveTowards(transform.position, transform.position + scaredLocation * 100, Time.deltaTime * moveSpeed);
         }
 
         // Travelling    
@@ -92,7 +92,8 @@ public class herdChild : MonoBehaviour {
         moveSpeed = transform.parent.GetComponent<herdController>().herdRunSpeed;
         source.PlayOneShot(run);
         animator.SetTrigger(runHash);
-        // A new timer starts on every fright, so overlapping timers can end the flight early.
+        // Each fright restarts the timer.
+        StopCoroutine("runTimer");
         StartCoroutine("runTimer");
     }
 

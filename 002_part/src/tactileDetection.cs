@@ -9,8 +9,8 @@ public class tactileDetection : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // In the editor only the frame of a mouse press casts. On a device every frame with a
-        // touch casts, so a held finger repeats the action each frame.
+        // In the editor only the frame of a mouse press casts. On a device only the frame a touch
+        // begins casts.
         if (Application.platform == RuntimePlatform.OSXEditor || Application.platform == RuntimePlatform.WindowsEditor)
         {
             if (Input.GetMouseButtonDown(0))
@@ -19,7 +19,7 @@ public class tactileDetection : MonoBehaviour
                 doRayCast(ray);
             }
         }
-        else if (Input.touchCount > 0)
+        else if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)
         {
             Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
             doRayCast(ray);

@@ -6,9 +6,12 @@ public class turtleBonus : moveGeneric {
     /* fonction appelée lorsque la tortue jaune est détruite */
     void OnDestroy()
     {
-        // OnDestroy also runs when the scene unloads or play stops, which triggers the bonus and
-        // the warning at that moment. A missing BonusButton skips both the bonus and the sea
-        // friend.
+        // OnDestroy also runs when the scene unloads or play stops; the turtle was not caught then.
+        // A missing BonusButton skips both the bonus and the sea friend.
+        if (!gameObject.scene.isLoaded)
+        {
+            return;
+        }
         try
         {
             GameObject.Find("BonusButton").GetComponent<bonusObjectiveScript>().setBonusComplete();

@@ -12,6 +12,7 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Object> pendingDestroy = new List<Object>();
+        internal static bool unloading;
         internal static readonly List<Coroutine> routines = new List<Coroutine>();
         internal static readonly List<Invoke> invokes = new List<Invoke>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -84,7 +85,9 @@ namespace UnityEngine
         public static void Reset()
         {
             pendingDestroy.AddRange(objects);
+            unloading = true;
             FlushDestroys();
+            unloading = false;
             objects.Clear();
             routines.Clear();
             invokes.Clear();
@@ -194,9 +197,10 @@ namespace UnityEngine
             return c;
         }
 
-        internal static void StopRoutines(MonoBehaviour owner)
+        /// <summary>Without a method name, all of the owner's.</summary>
+        internal static void StopRoutines(MonoBehaviour owner, string method = null)
         {
-            foreach (Coroutine c in routines.Where(c => c.owner == (object)owner)) c.done = true;
+            foreach (Coroutine c in routines.Where(c => c.owner == (object)owner && (method == null || c.method == method))) c.done = true;
         }
 
         static void RunRoutines()
@@ -292,7 +296,9 @@ namespace UnityEngine
         internal static void LoadScene()
         {
             pendingDestroy.AddRange(objects.Where(o => o.transform.parent == null && !o.kept));
+            unloading = true;
             FlushDestroys();
+            unloading = false;
             Time.timeSinceLevelLoad = 0;
         }
     }
@@ -321,6 +327,7 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
+        internal string method;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object wait;
         internal float resumeAt;
@@ -343,6 +350,8 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name;
+        /// <summary>False while the scene's objects are destroyed on a load or at the end.</summary>
+        public bool isLoaded;
     }
 
     public static class SceneManager

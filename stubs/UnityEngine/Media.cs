@@ -99,6 +99,8 @@ namespace UnityEngine
         public bool isPlaying;
 
         public void Play() { isPlaying = true; }
+
+        public void Stop() { isPlaying = false; }
     }
 
     public class Material : Object

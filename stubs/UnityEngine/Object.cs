@@ -133,6 +133,11 @@ namespace UnityEngine
 
         public bool activeSelf { get { return activeSelfField; } }
 
+        public SceneManagement.Scene scene
+        {
+            get { return new SceneManagement.Scene { name = SceneManagement.SceneManager.activeScene, isLoaded = !Engine.unloading }; }
+        }
+
         public bool activeInHierarchy
         {
             get { return activeSelfField && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
@@ -245,8 +250,12 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName)
         {
-            return StartCoroutine((IEnumerator)Engine.FindMethod(GetType(), methodName).Invoke(this, null));
+            Coroutine c = StartCoroutine((IEnumerator)Engine.FindMethod(GetType(), methodName).Invoke(this, null));
+            if (c != null) c.method = methodName;
+            return c;
         }
+
+        public void StopCoroutine(string methodName) { Engine.StopRoutines(this, methodName); }
 
         public void StopAllCoroutines() { Engine.StopRoutines(this); }
 
