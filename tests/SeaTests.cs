@@ -369,16 +369,23 @@ public class SeaTests : SceneTest
         Assert.True(puffer.transform.position.x < 30);
     }
 
-    [Fact]
-    public void ThePufferFishInflatesNearThePlayerAndBecomesAFriend()
+    /// <summary>A puffer fish at x with its slim and fat models.</summary>
+    static (GameObject, GameObject, GameObject) Puffer(float x)
     {
-        GameObject player = MakePlayer();
-        GameObject puffer = Make("Puffer", null, 10, 0, 0);
-        GameObject slim = Make("Slim", puffer.transform, 10, 0, 0);
-        GameObject fat = Make("Fat", puffer.transform, 10, 0, 0);
+        GameObject puffer = Make("Puffer", null, x, 0, 0);
+        GameObject slim = Make("Slim", puffer.transform, x, 0, 0);
+        GameObject fat = Make("Fat", puffer.transform, x, 0, 0);
         pufferFishSwitch inflate = puffer.AddComponent<pufferFishSwitch>();
         inflate.pufferFishSlim = slim;
         inflate.pufferFishFat = fat;
+        return (puffer, slim, fat);
+    }
+
+    [Fact]
+    public void ThePufferFishInflatesNearThePlayerAndBecomesAFriend()
+    {
+        MakePlayer();
+        var (puffer, slim, fat) = Puffer(10);
         GameObject friend = Make("PufferfishFriend");
         friend.SetActive(false);
         Make("FriendsScreen").AddComponent<UnlockSeaFriends>().seaFriend = friend;
@@ -399,12 +406,7 @@ public class SeaTests : SceneTest
     public void ThePufferFishInflatesNearAShark()
     {
         MakePlayer();
-        GameObject puffer = Make("Puffer", null, 30, 0, 0);
-        GameObject slim = Make("Slim", puffer.transform, 30, 0, 0);
-        GameObject fat = Make("Fat", puffer.transform, 30, 0, 0);
-        pufferFishSwitch inflate = puffer.AddComponent<pufferFishSwitch>();
-        inflate.pufferFishSlim = slim;
-        inflate.pufferFishFat = fat;
+        var (_, slim, fat) = Puffer(30);
         Make("Shark", null, 37, 0, 0).tag = "Shark";
         Engine.Step();
         Assert.True(fat.activeSelf);
