@@ -1,4 +1,6 @@
+using UnityEngine;
+
 public partial class CharacterSwitcher {
-    public global::UnityEngine.GameObject myCharacter1;
-    public global::UnityEngine.GameObject myCharacter2;
+    public GameObject myCharacter1;
+    public GameObject myCharacter2;
 }

@@ -1,9 +1,11 @@
+using UnityEngine;
+
 public partial class MouseRotator {
     public float speed = 3.5f;
     public float friction = 0.3f;
     public float lerpSpeed = 5f;
     private float xDeg;
     private float yDeg;
-    private global::UnityEngine.Quaternion fromRotation;
-    private global::UnityEngine.Quaternion toRotation;
+    private Quaternion fromRotation;
+    private Quaternion toRotation;
 }
