@@ -4,21 +4,21 @@ using UnityEngine;
 public class Player : Character
 {
     public bool haveKey; // Quest 4 seablue
-    GameObject Distance;
+    GameObject persistentUserData;
     Vector3 lastPosition;
 
     void Start()
     {
         // This stays null when the scene has no object named PersistentUserData.
-        Distance = GameObject.Find("PersistentUserData");
+        persistentUserData = GameObject.Find("PersistentUserData");
         lastPosition = transform.position;
     }
 
     void Update()
     {
-        if (Distance)
+        if (persistentUserData)
         {
-            Distance.GetComponent<PersistentDataControl>().distanceTravelled += Vector3.Distance(transform.position, lastPosition);
+            persistentUserData.GetComponent<PersistentDataControl>().distanceTravelled += Vector3.Distance(transform.position, lastPosition);
         }
         lastPosition = transform.position;
     }

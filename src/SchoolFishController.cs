@@ -122,10 +122,10 @@ public class SchoolFishController : MonoBehaviour
         this.gameObject.transform.GetChild(1).gameObject.GetComponent<Fish>().isFollowing = true;
 
         //on réduit la taille du poisson restant
-        Vector3 a = this.gameObject.transform.GetChild(1).transform.localScale;
+        Vector3 scale = this.gameObject.transform.GetChild(1).transform.localScale;
         // Shrinks relative to the current scale. Two calls without a turnOnChild between them
         // would shrink it twice.
-        this.gameObject.transform.GetChild(1).transform.localScale = new Vector3(a.x / catchScaleFactor, a.y / catchScaleFactor, a.z / catchScaleFactor   );
+        this.gameObject.transform.GetChild(1).transform.localScale = new Vector3(scale.x / catchScaleFactor, scale.y / catchScaleFactor, scale.z / catchScaleFactor   );
     }
 
     //on réactive les poissons
@@ -141,8 +141,8 @@ public class SchoolFishController : MonoBehaviour
         this.gameObject.transform.GetChild(1).gameObject.GetComponent<Fish>().isFollowing = false;
 
         //on rétabli la taille initiale du poisson restant
-        Vector3 a = this.gameObject.transform.GetChild(1).transform.localScale;
-        this.gameObject.transform.GetChild(1).transform.localScale = new Vector3(a.x * catchScaleFactor, a.y * catchScaleFactor, a.z * catchScaleFactor);
+        Vector3 scale = this.gameObject.transform.GetChild(1).transform.localScale;
+        this.gameObject.transform.GetChild(1).transform.localScale = new Vector3(scale.x * catchScaleFactor, scale.y * catchScaleFactor, scale.z * catchScaleFactor);
 
         //pour évité le bug où le poisson est toujours considéré comme attrapable alors qu'il a été relâché
         this.gameObject.transform.GetChild(1).GetComponent<Fish>().uncatchable();

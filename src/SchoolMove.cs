@@ -75,10 +75,10 @@ public class SchoolMove : Character
         if (other.tag == "manualFence")
         {
             //la nouvelle cible est prise autour du joueur le plus proche, pour forcer le banc de poisson à s'écarter de la clôture
-            GameObject account = CharacterManager.GetClosestPlayer(this.gameObject.transform);
+            GameObject closestPlayer = CharacterManager.GetClosestPlayer(this.gameObject.transform);
             // Replaces the destination outright with a point within 20 units on x and z of the
             // closest player.
-            Vector3 _randomVector = account.transform.position + new Vector3(Random.Range(-20f, 20f), 0f, Random.Range(-20f, 20f));
+            Vector3 _randomVector = closestPlayer.transform.position + new Vector3(Random.Range(-20f, 20f), 0f, Random.Range(-20f, 20f));
 
             destination = _randomVector;
         }

@@ -32,15 +32,15 @@ public class ScoreBoardElem : MonoBehaviour
     /// Counts schools of this row's fish type, whether or not they follow the player.
     /// </summary>
     public int getMaxFishNumber() {
-        int tmp = 0;
-        Character[] gc = CharacterManager.GetCharacters<SchoolMove>();
-        foreach (SchoolMove tmpchar in gc) {
-            if(tmpchar.type == type) {
-                tmp++;
+        int count = 0;
+        Character[] schools = CharacterManager.GetCharacters<SchoolMove>();
+        foreach (SchoolMove school in schools) {
+            if(school.type == type) {
+                count++;
             }            
         }
 
-        return tmp;
+        return count;
     }
 
     
@@ -48,16 +48,16 @@ public class ScoreBoardElem : MonoBehaviour
     /// Counts only the schools of this type that are following the player.
     /// </summary>
     public int getCurrentFishNumber() {
-        int tmp = 0;
-        Character[] gc = CharacterManager.GetCharacters<SchoolMove>();
-        foreach (SchoolMove tmpchar in gc) {
-            if(tmpchar.type == type) {
-                if (tmpchar.isFollowingPlayer()) {
-                    tmp++;
+        int count = 0;
+        Character[] schools = CharacterManager.GetCharacters<SchoolMove>();
+        foreach (SchoolMove school in schools) {
+            if(school.type == type) {
+                if (school.isFollowingPlayer()) {
+                    count++;
                 }                
             }            
         }
 
-        return tmp;
+        return count;
     }
 }

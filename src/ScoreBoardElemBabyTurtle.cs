@@ -24,8 +24,8 @@ public class ScoreBoardElemBabyTurtle : MonoBehaviour {
     /// Splits the value by 60: 125 gives 2 and 5, shown as "2:5".
     /// </summary>
     public void setTimer(int timer) {
-        int second = timer / 60;
-        int minute = timer % 60;
-        timerTxt.text = second + ":" +  minute;
+        int minute = timer / 60;
+        int second = timer % 60;
+        timerTxt.text = minute + ":" +  second;
     }
 }

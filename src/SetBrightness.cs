@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class SetBrightness : MonoBehaviour
 {
     public GameObject slider;
-    AndroidJavaObject toastExample;
+    AndroidJavaObject brightnessController;
 
     AndroidJavaObject activityContext = null;
 
@@ -22,30 +22,30 @@ public class SetBrightness : MonoBehaviour
     public void setBrightness()
     {
         if( Application.platform == RuntimePlatform.Android) {
-            if(this.toastExample == null)
+            if(this.brightnessController == null)
             {
                 using (AndroidJavaClass UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
             {
                 activityContext = UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
             }
 
-            using (AndroidJavaClass tmpClass = new AndroidJavaClass("com.example.BrightnessController"))
+            using (AndroidJavaClass brightnessControllerClass = new AndroidJavaClass("com.example.BrightnessController"))
             {
-                if (tmpClass != null)
+                if (brightnessControllerClass != null)
                 {
-                    this.toastExample = tmpClass.CallStatic<AndroidJavaObject>("instance");
-                    this.toastExample.Call("setContext", activityContext);
+                    this.brightnessController = brightnessControllerClass.CallStatic<AndroidJavaObject>("instance");
+                    this.brightnessController.Call("setContext", activityContext);
 
                     // Posted with runOnUiThread so the Java call runs on the Android UI thread.
                     // The slider value is truncated to an int.
                     activityContext.Call( "runOnUiThread", new AndroidJavaRunnable (() => {
-                      toastExample.Call("setBrightness", (int) slider.GetComponent<Slider>().value);
+                      brightnessController.Call("setBrightness", (int) slider.GetComponent<Slider>().value);
                       }));
                 }
             }
             }
             else {
-                this.toastExample.Call("setBrightness", (int) slider.GetComponent<Slider>().value);
+                this.brightnessController.Call("setBrightness", (int) slider.GetComponent<Slider>().value);
             }
             
         } else

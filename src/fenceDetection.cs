@@ -74,19 +74,19 @@ public class fenceDetection : MonoBehaviour
 
             // Opacity goes from 0 at 30 units to 1 at 10 units. For example, a distance of 20
             // gives (30 − 20) × 5 / 100 = 0.5.
-            float dstFromFence = (startingDistance - dstClosest) * 5 / 100;
-            if (dstFromFence < 0 || fenceList.Count == 0)
+            float opacity = (startingDistance - dstClosest) * 5 / 100;
+            if (opacity < 0 || fenceList.Count == 0)
             {
-                dstFromFence = 0;
+                opacity = 0;
             }
-            else if (dstFromFence > 1)
+            else if (opacity > 1)
             {
-                dstFromFence = 1;
+                opacity = 1;
             }
 
-            blackScreen.GetComponent<blackScreen>().setScreenOpacitiy(dstFromFence);
+            blackScreen.GetComponent<blackScreen>().setScreenOpacitiy(opacity);
 
-            if (dstFromFence != 0)
+            if (opacity != 0)
             {
                 // Darkening within the first 3 seconds of the level resets the "tooltip"
                 // preference to 0.

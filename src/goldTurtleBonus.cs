@@ -75,9 +75,9 @@ public class goldTurtleBonus : moveGeneric
     /* permet de rendre invisible la tortue en bleue */
     void turnOffChild()
     {
-        // i holds the child count read once, before the loop.
-        for (int i = gameObject.transform.childCount, j = 0; j < i; j++)
-            gameObject.transform.GetChild(j).gameObject.SetActive(false);
+        // The child count is read once, before the loop.
+        for (int count = gameObject.transform.childCount, i = 0; i < count; i++)
+            gameObject.transform.GetChild(i).gameObject.SetActive(false);
 
         catchable = false;
     }
@@ -85,8 +85,8 @@ public class goldTurtleBonus : moveGeneric
     /* permet de rendre visible la tortue en bleue */
     public void turnOnChild()
     {
-        for (int i = gameObject.transform.childCount, j = 0; j < i; j++)
-            gameObject.transform.GetChild(j).gameObject.SetActive(true);
+        for (int count = gameObject.transform.childCount, i = 0; i < count; i++)
+            gameObject.transform.GetChild(i).gameObject.SetActive(true);
 
         catchable = true;
     }

@@ -68,28 +68,28 @@ public class moveTargetLocation : MonoBehaviour {
 		needNewDestination = true;
 	}
 
-    // compute the closest namoneur for set continue to move
+    // compute the closest herd member for set continue to move
     private bool herdMemberClose()
     {
-        float closestTag = Mathf.Infinity;
+        float closestSqrDistance = Mathf.Infinity;
         var dadPos = transform.position;
         // Walks the children of the parent, including this object if it is tagged "Dino". It
         // requires a parent.
-        foreach (Transform memberPos in transform.parent)
+        foreach (Transform member in transform.parent)
         {
-            if (memberPos.tag.Equals("Dino"))
+            if (member.tag.Equals("Dino"))
             {
-                Vector3 diff = memberPos.position - dadPos;
+                Vector3 diff = member.position - dadPos;
                 float currentDist = diff.sqrMagnitude;
-                if (currentDist < closestTag)
+                if (currentDist < closestSqrDistance)
                 {
-                    closestTag = currentDist;
+                    closestSqrDistance = currentDist;
                 }
             }
         }
 
         // Squared distances are compared, so the 6-unit radius becomes 36.
-        if (closestTag < 6 * 6)
+        if (closestSqrDistance < 6 * 6)
         { // the radius of detection is 6 - squared		
             return true;
         }
