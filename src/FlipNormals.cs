@@ -10,7 +10,7 @@ public class FlipNormals : MonoBehaviour {
     void Start() {
         // Mirrors the UVs, reverses the triangle winding and negates the normals so the mesh
         // renders from inside.
-        var filter = transform.GetComponent("MeshFilter") as MeshFilter;
+        var filter = GetComponent<MeshFilter>();
         Mesh mesh = filter.mesh;
         mesh.uv = mesh.uv.Select(o => new Vector2(1f - o.x, o.y)).ToArray();
         mesh.triangles = mesh.triangles.Reverse().ToArray();

@@ -15,7 +15,7 @@ public class FlockController : MonoBehaviour {
         flightRadius = parkRadius - 10f;
         // Angular speed in degrees per second for a circle of flightRadius at moveSpeed; with
         // radius 60, 15 / 60 * 57.3 gives about 14.3.
-        omega = moveSpeed / flightRadius * 180 / Mathf.PI;
+        omega = moveSpeed / flightRadius * Mathf.Rad2Deg;
     }
 	
 	// Update is called once per frame

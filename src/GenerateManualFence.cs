@@ -17,7 +17,7 @@ public class GenerateManualFence : MonoBehaviour
 
     void generate(int size)
     {
-        GameObject parent = Instantiate(fenceContainer, Vector3.zero, Quaternion.identity) as GameObject;
+        GameObject parent = Instantiate(fenceContainer, Vector3.zero, Quaternion.identity);
         parent.name = "ManualFence";
 
         // One piece every 3 degrees, 120 in total. Names carry the angle, e.g. "fence_angle_90".
@@ -25,7 +25,7 @@ public class GenerateManualFence : MonoBehaviour
         {
             Vector3 circlePos = new Vector3(Mathf.Cos(i * Mathf.Deg2Rad), 0, Mathf.Sin(i * Mathf.Deg2Rad));
 
-            GameObject cur = Instantiate(fence, circlePos * size, Quaternion.identity) as GameObject;
+            GameObject cur = Instantiate(fence, circlePos * size, Quaternion.identity);
             cur.name = "fence_angle_" + i;
             cur.transform.SetParent(parent.transform);
             // Each piece is stretched to 10 units tall.

@@ -27,7 +27,7 @@ public class PhoneCalibrationController : MonoBehaviour
 
     void Update()
     {
-        if ((int) axisAngle == 0)
+        if (axisAngle == AxisAngles.x)
         {
             UImanager.getCalibrationStepNumber().GetComponent<stepCounter>().switchNumber(1);
 

@@ -126,15 +126,12 @@ public class SchoolFishChild : Fish
 	Vector3 getFearDestination(Transform shark)
 	{
 		// Mirrors the shark through the fish. Fish at (0,0,0) and shark at (3,0,4) give (-3,0,-4).
-		Vector3 finish = this.transform.position + this.transform.position - shark.position;
-		
-		return finish;
+		return this.transform.position + this.transform.position - shark.position;
 	}
 
 	private Vector3 randomVector ()
     {
 		// Offset within ±_schoolSize on each axis around the target.
-		var _random = new Vector3(Random.Range(-_schoolSize.x, _schoolSize.x), Random.Range(-_schoolSize.y, _schoolSize.y), Random.Range(-_schoolSize.z, _schoolSize.z));
-        return _random;
+		return new Vector3(Random.Range(-_schoolSize.x, _schoolSize.x), Random.Range(-_schoolSize.y, _schoolSize.y), Random.Range(-_schoolSize.z, _schoolSize.z));
     }
 }

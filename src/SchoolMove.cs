@@ -63,9 +63,8 @@ public class SchoolMove : Character
     Vector3 randomVector()
     {
         // on essaye que le banc de poisson puisse se déplacer dans toutes les direction lorsqu'il est plus éloigné qu'initialement du joueur
-        Vector3 _randomVector = new Vector3(Random.Range(-_rangeMove * (moveSpeed / 0.25f), _rangeMove * (moveSpeed / 0.25f)), 0f, Random.Range(-_rangeMove, _rangeMove));
         // X is scaled by moveSpeed / 0.25. With range 5 and speed 0.5, x spans ±10 and z spans ±5.
-        return _randomVector;
+        return new Vector3(Random.Range(-_rangeMove * (moveSpeed / 0.25f), _rangeMove * (moveSpeed / 0.25f)), 0f, Random.Range(-_rangeMove, _rangeMove));
     }
 
     private void OnTriggerStay(Collider other)
@@ -78,9 +77,7 @@ public class SchoolMove : Character
             GameObject closestPlayer = CharacterManager.GetClosestPlayer(this.gameObject.transform);
             // Replaces the destination outright with a point within 20 units on x and z of the
             // closest player.
-            Vector3 _randomVector = closestPlayer.transform.position + new Vector3(Random.Range(-20f, 20f), 0f, Random.Range(-20f, 20f));
-
-            destination = _randomVector;
+            destination = closestPlayer.transform.position + new Vector3(Random.Range(-20f, 20f), 0f, Random.Range(-20f, 20f));
         }
             
     }

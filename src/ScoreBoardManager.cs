@@ -15,10 +15,9 @@ public class ScoreBoardManager : MonoBehaviour {
     /// </summary>
     GameObject[] getChilds() {
         int count = this.gameObject.transform.childCount;
-        int i = 0;
         List<GameObject> childs = new List<GameObject>();
 
-        for(; i < count; i++) {
+        for(int i = 0; i < count; i++) {
             childs.Add(this.gameObject.transform.GetChild(i).gameObject);
         }
 

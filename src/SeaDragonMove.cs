@@ -93,8 +93,7 @@ public class SeaDragonMove : Fish
 
     Vector3 randomVector() // Random sur le plan horizontal
     {
-        Vector3 _randomVector = new Vector3(Random.Range(-_rangeMove, _rangeMove), 0f, Random.Range(-_rangeMove, _rangeMove)); 
-        return _randomVector;
+        return new Vector3(Random.Range(-_rangeMove, _rangeMove), 0f, Random.Range(-_rangeMove, _rangeMove)); 
     }
 
     private void OnTriggerStay(Collider other) // Ne peut pas aller sur la tour d'intro.
@@ -104,9 +103,7 @@ public class SeaDragonMove : Fish
             GameObject player = CharacterManager.GetClosestPlayer(this.gameObject.transform); // si le dragon de mer rentre en contact avec la clôture, nouvelle destination autour du joueur afin qu'il s'en écarte.
             // Replaces the destination with a point within 20 units of the closest player on x and
             // z.
-            Vector3 _randomVector = player.transform.position + new Vector3(Random.Range(-20f, 20f), 0f, Random.Range(-20f, 20f));
-
-            destination = _randomVector;
+            destination = player.transform.position + new Vector3(Random.Range(-20f, 20f), 0f, Random.Range(-20f, 20f));
         }
     }
 

@@ -8,6 +8,6 @@ public class Shark : Character
 	void Start() 
 	{
         // Assumes the first child of the parent is the shark's target.
-        sharkTarget = gameObject.transform.parent.GetComponent<Transform>().GetChild(0).gameObject;
+        sharkTarget = transform.parent.GetChild(0).gameObject;
 	}
 }

@@ -12,7 +12,7 @@ public class SharkTarget : Character
     {
         // Assumes the shark is the second child of the shared parent, with this target as the
         // first.
-        shark = gameObject.GetComponent<Transform>().parent.GetComponent<Transform>().GetChild(1).gameObject;
+        shark = transform.parent.GetChild(1).gameObject;
         safeDistance = (int) GameObject.Find("initParkSize").GetComponent<getParkSize>().size;
         // Keep-away distance to other shark targets is a tenth of the park size, truncated to an
         // integer.
@@ -27,7 +27,7 @@ public class SharkTarget : Character
         //guard clause
         if (PersistentDataControl.persistentData.marketingVersionON && SceneManager.GetActiveScene().name == "SITP")
         {
-            transform.position = new Vector3(0,0,0);
+            transform.position = Vector3.zero;
             return;
         }
         
@@ -53,14 +53,12 @@ public class SharkTarget : Character
             }
         }
         
-       this.transform.position = Vector3.MoveTowards(this.transform.position, destination, Time.deltaTime * gameObject.GetComponent<SharkTarget>().moveSpeed );
+       this.transform.position = Vector3.MoveTowards(this.transform.position, destination, Time.deltaTime * moveSpeed );
     }
 
     Vector3 randomVector()
     {
-        Vector3 destination = new Vector3(Random.Range(-_rangeMove, _rangeMove), 0, Random.Range(-_rangeMove, _rangeMove));
-       
-        return destination;
+        return new Vector3(Random.Range(-_rangeMove, _rangeMove), 0, Random.Range(-_rangeMove, _rangeMove));
     }
 
     bool isFarFromOtherShark(Vector3 destination)
@@ -150,8 +148,7 @@ public class SharkTarget : Character
             else
             {
                 // Otherwise it picks a point within 10 units of the player on each axis.
-                Vector3 newPos = player.transform.position + new Vector3(Random.Range(-10f, 10f), 0, Random.Range(-10f, 10f));
-                destination = newPos;
+                destination = player.transform.position + new Vector3(Random.Range(-10f, 10f), 0, Random.Range(-10f, 10f));
             }
         }
     }

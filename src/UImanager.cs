@@ -207,15 +207,11 @@ public static class UImanager
     // Gestion du nombre de poissons capturés
     public static int getNumberOfCapturedFish() {
         // Throws if no scoreboard has registered.
-        int current = scoreBoard.GetComponent<ScoreBoardManager>().getNumberOfCapturedFish();
-
-        return(current);
+        return scoreBoard.GetComponent<ScoreBoardManager>().getNumberOfCapturedFish();
     }
 
     public static int getTotalNumberOfFish() {
-        int total = scoreBoard.GetComponent<ScoreBoardManager>().getTotalNumberOfFish();
-
-        return(total);
+        return scoreBoard.GetComponent<ScoreBoardManager>().getTotalNumberOfFish();
     }
 
     // Gestion du BlackScreen

@@ -57,11 +57,11 @@ public class generateFence : MonoBehaviour
 
         Texture2D text = rend.material.mainTexture as Texture2D;
 
-        GameObject parent = Instantiate(fenceContainer, Vector3.zero, Quaternion.identity) as GameObject;
+        GameObject parent = Instantiate(fenceContainer, Vector3.zero, Quaternion.identity);
         parent.name = "DADFence";
 
         //Calculate the maximum terrain resolution units between two pixels exported with the map
-        float mpp = 156543.03f * Mathf.Cos((float)latitude * Mathf.PI / 180) / Mathf.Pow(2, 15);
+        float mpp = 156543.03f * Mathf.Cos((float)latitude * Mathf.Deg2Rad) / Mathf.Pow(2, 15);
         //1 km^2 data is exploded with 512 pixel per side in the static map. Here the resolution between two pixels is calculated
         float widthInMeter = mpp * 512;
 
@@ -78,7 +78,7 @@ public class generateFence : MonoBehaviour
                //Depending on the color
                 if (isWhite(tile) || isYellow(tile) || isBlue(tile))
                 {
-                    GameObject cur = Instantiate(fence, new Vector3(x / 51.2f, 0, y / 51.2f), Quaternion.identity) as GameObject;
+                    GameObject cur = Instantiate(fence, new Vector3(x / 51.2f, 0, y / 51.2f), Quaternion.identity);
                     cur.transform.SetParent(parent.transform);
                     cur.name = "Road fence";
                 }
@@ -88,7 +88,7 @@ public class generateFence : MonoBehaviour
                 // gets two pieces.
                 if (x == text.width || y == text.height || x == 0 || y == 0)
                 {
-                    GameObject cur = Instantiate(fence, new Vector3(x / 51.2f, 0, y / 51.2f), Quaternion.identity) as GameObject;
+                    GameObject cur = Instantiate(fence, new Vector3(x / 51.2f, 0, y / 51.2f), Quaternion.identity);
                     cur.transform.SetParent(parent.transform);
                     cur.name = "border fence";
                 }

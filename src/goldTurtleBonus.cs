@@ -51,7 +51,6 @@ public class goldTurtleBonus : moveGeneric
     {
         //on déplace la tortue vers le joueur
         GameObject target = CharacterManager.GetPlayer();
-        Quaternion targetRotation = Quaternion.LookRotation(destination - transform.position);
         this.transform.LookAt(target.gameObject.transform);
         // The turtle stops 3 units from the player instead of reaching them.
         if (Vector3.Distance(target.transform.position, transform.position) > 3f)

@@ -79,8 +79,7 @@ public class herdChild : MonoBehaviour {
         {
             // Points from the threat to this animal; each new threat entering the trigger replaces
             // the direction and restarts the run.
-            Vector3 fleeDirection = gameObject.transform.position - other.transform.position;
-            scaredLocation = fleeDirection;
+            scaredLocation = gameObject.transform.position - other.transform.position;
             herdState = herdStates.frightened;
             runAway();
         }

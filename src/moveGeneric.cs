@@ -118,8 +118,7 @@ public class moveGeneric : MonoBehaviour {
 
     Vector3 randomVector()
     {
-        Vector3 directionAndRangeMove = new Vector3(Random.Range(-rangeMove, rangeMove), 0, Random.Range(-rangeMove, rangeMove));
-        return directionAndRangeMove;
+        return new Vector3(Random.Range(-rangeMove, rangeMove), 0, Random.Range(-rangeMove, rangeMove));
     }
 
     private void OnTriggerStay(Collider other)
@@ -146,8 +145,7 @@ public class moveGeneric : MonoBehaviour {
                 else // si le joueur n'est pas près d'une barrière
                 {
                     // A random point within ±20 units on x and z around the player.
-                    Vector3 newPos = player.transform.position + new Vector3(Random.Range(-20f, 20f), 0, Random.Range(-20f, 20f));
-                    destination = newPos;
+                    destination = player.transform.position + new Vector3(Random.Range(-20f, 20f), 0, Random.Range(-20f, 20f));
                 }
             }
             else if (whenTouchTheFence == touchFenceAction.goToAFishPos)

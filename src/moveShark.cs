@@ -11,7 +11,7 @@ public class moveShark : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        target = gameObject.GetComponent<Transform>().parent.GetComponent<Transform>().GetChild(0).gameObject;
+        target = transform.parent.GetChild(0).gameObject;
         anim = GetComponent<Animator>();
     }
 

@@ -39,8 +39,7 @@ public class pufferMove : MonoBehaviour {
 
 	private Vector3 randomVector ()
     {
-		var _dir = new Vector3(Random.Range(-_rangeMove, _rangeMove), 0, Random.Range(-_rangeMove, _rangeMove));
-        return _dir;
+		return new Vector3(Random.Range(-_rangeMove, _rangeMove), 0, Random.Range(-_rangeMove, _rangeMove));
     }
 
 	/// <summary>
@@ -52,8 +51,7 @@ public class pufferMove : MonoBehaviour {
 		if(other.tag == "manualFence")
 		{
 			GameObject player = CharacterManager.GetClosestPlayer(this.gameObject.transform);
-			var _pos = player.transform.position + new Vector3(Random.Range(-20.0f, 20.0f), 0, Random.Range(-20.0f, 20.0f));
-			destination = _pos;
+			destination = player.transform.position + new Vector3(Random.Range(-20.0f, 20.0f), 0, Random.Range(-20.0f, 20.0f));
 		}
 	}
 }

@@ -173,8 +173,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return components.Where(c => c.alive).OfType<T>().FirstOrDefault(); }
 
-        public Component GetComponent(string type) { return components.FirstOrDefault(c => c.alive && c.GetType().Name == type); }
-
         public T[] GetComponents<T>() { return components.Where(c => c.alive).OfType<T>().ToArray(); }
 
         public T GetComponentInChildren<T>()
@@ -216,8 +214,6 @@ namespace UnityEngine
         internal override bool alive { get { return !destroyed && gameObject != null && !gameObject.destroyed; } }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-
-        public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 
         public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
 
