@@ -7,7 +7,6 @@ public abstract class Fish : Character
     public bool isFollowing;
     public FishType fishType;
     public bool canBeCatch = true;
-    protected Fish() {}
     public void uncatchable()
     {
         StartCoroutine("uncatchableTimer");

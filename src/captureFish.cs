@@ -14,7 +14,7 @@ public class captureFish : MonoBehaviour
     void Update()
     {
         // affichage du message gagné
-        if ( asWin() )
+        if ( hasWon() )
         {
             // Once won, this runs every frame, and capture checks still continue after it.
             UImanager.getWinScreen().gameObject.SetActive(true);
@@ -25,7 +25,7 @@ public class captureFish : MonoBehaviour
     }
 
     /* si le nombre de banc de poisson capturés et le nombre maximum de banc de poisson en jeu correspondent, alors on peut dire que le joueur a gagné */
-    bool asWin()
+    bool hasWon()
     {
         if ( UImanager.getNumberOfCapturedFish() == UImanager.getTotalNumberOfFish() )
         {
